@@ -1,0 +1,18 @@
+using System;
+using System.Windows.Forms;
+
+namespace RotatingImages
+{
+    internal static class Program
+    {
+        [STAThread]
+        private static void Main()
+        {
+            // The splash runs on its own thread before the main form's loop starts.
+            frmAbout.ShowSplash();
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new main());
+        }
+    }
+}
