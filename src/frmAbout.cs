@@ -99,6 +99,12 @@ namespace RotatingImages
             // A background thread, so the splash never keeps the process alive.
             _splashLauncher.IsBackground = true;
             _splashLauncher.Start();
+            // The splash builds its controls before the main form builds its own: the two threads
+            // must not measure fonts at once, and CloseSplash needs the splash to exist.
+            while (_splashScreen == null)
+            {
+                Thread.Sleep(10);
+            }
         }
 
         private static void LaunchSplash()

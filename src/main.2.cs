@@ -6,7 +6,6 @@ using System.Xml;
 using System.IO;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
-using Telerik.WinControls.Data;
 
 using PG.SerialKeyMaker.Utility.API;
 

@@ -8,7 +8,6 @@ using System.Runtime.InteropServices;
 using System.Xml;
 
 using Telerik.WinControls.UI;
-using Telerik.WinControls.Layouts;
 using Telerik.WinControls;
 using Telerik.WinControls.Enumerations;
 
@@ -223,8 +222,6 @@ namespace RotatingImages
             this.lblProcessingImage.Visible = false;
             this.lblProcessingImage.Text = string.Format(Config.Translation("overall_process"),"");
             this.txtProject.Text = string.Empty;
-            this.spnHighestResolutionX.Value = Convert.ToDecimal(General.getRegistryValue("HighestResolution"));
-            this.spnViewPortX.Value = Convert.ToDecimal(General.getRegistryValue("ViewPort"));
             this.radRadioImage.ToggleState = ToggleState.On;
             // Only the value "CW" selects clockwise. Any other registry value, including a missing
             // one, results in CCW, and the two radios are kept opposite.
@@ -326,7 +323,7 @@ namespace RotatingImages
         /// </summary>
         private string cutImages(int baseWidth, string imagePath, bool isFirstImage)
         {
-            Image fullSizeImg = Image.FromFile(imagePath);
+            Image fullSizeImg = Image.FromFile(imagePath.Replace('\\', Path.DirectorySeparatorChar));
             int xPos = 0;
             int yPos = 0;
             int width = baseWidth;
@@ -571,7 +568,7 @@ namespace RotatingImages
             // The scaled full-size copy is saved as savepath\7\7 plus the extension. The later
             // levels are resized from this file.
             imagePath = string.Format("{0}\\7\\7{1}" , savepath, imageExtension);
-            fullSizedImageInitial.Save(imagePath);
+            fullSizedImageInitial.Save(imagePath.Replace('\\', Path.DirectorySeparatorChar));
 
             if (this.spnZoomLevel.Value == 2)
             {
@@ -615,10 +612,10 @@ namespace RotatingImages
                             strExt = this.imageExtension;
 
                         string tempPath = strTemp1 + "\\" + (cntr - 1).ToString() + "\\" + (cntr - 1).ToString() + strExt;
-                        Image fullSizedImage = System.Drawing.Image.FromFile(imagePath);
+                        Image fullSizedImage = System.Drawing.Image.FromFile(imagePath.Replace('\\', Path.DirectorySeparatorChar));
                         fullSizedImage = _1902Images.resizeImage(fullSizedImage, zoomDetails);
 
-                        fullSizedImage.Save(tempPath);
+                        fullSizedImage.Save(tempPath.Replace('\\', Path.DirectorySeparatorChar));
 
                         int x = fullSizedImage.Width / baseWidth;
                         int y = fullSizedImage.Height / baseWidth;
@@ -697,9 +694,8 @@ namespace RotatingImages
             //else get it from first file.
             int imgHeight = 0, imgWidth = 0;            
             bool isJPG = false, isTIF = false;            
-            // The reference size comes only from the first existing grid row. When the grid is
-            // empty, imgWidth and imgHeight stay 0 and any size passes the check below in this
-            // call.
+            // The reference size comes from the first existing grid row. When the grid is empty,
+            // the first image taken in this call sets it.
             if (radGridView.Rows.Count > 0)
             {
                 //the filepath is stored in the rows' tag                
@@ -774,6 +770,8 @@ namespace RotatingImages
                                 row.Cells[1].Value = string.Format("{0} x {1}", tempWidth, tempHeight);
                                 row.Cells[2].Value = string.Format("{0:#,##0} k", Convert.ToInt32(fi.Length / 1024));
                                 row.Cells[3].Value = string.Format("{0:yyyy-MM-dd HH:mm}", fi.LastAccessTime);
+                                imgWidth = tempWidth;
+                                imgHeight = tempHeight;
                             }
                             else
                             {

@@ -7,7 +7,6 @@ using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
-using PG_SerialKeyMaker_API;
 using Telerik.WinControls;
 using Telerik.WinControls.Themes;
 using Telerik.WinControls.UI;
@@ -620,9 +619,9 @@ namespace RotatingImages
 				return;
 			}
 
-			// The folder is taken from the first selected file, including its trailing backslash.
+			// The folder is taken from the first selected file, including its trailing separator.
 			// All selected files come from one folder, since the dialog allows only one.
-			OriginalImagePath = openFileDialog.FileName.Substring(0, openFileDialog.FileName.LastIndexOf("\\")) + "\\";
+			OriginalImagePath = Path.GetDirectoryName(openFileDialog.FileName) + Path.DirectorySeparatorChar;
 			LoadImages(sFileNames, "");
 
 			lbDimensions.Items.Clear();
@@ -929,7 +928,7 @@ namespace RotatingImages
 			projectFileName = saveFileDialog.FileName;
 			// Only the file name part of the chosen path is kept and used as the project name. The
 			// project is still saved under WorkingDirectory, whatever folder was picked.
-			projectFileName = projectFileName.Substring(projectFileName.LastIndexOf("\\") + 1);
+			projectFileName = Path.GetFileName(projectFileName);
 			if (result == DialogResult.OK)
 			{
 				try

@@ -101,7 +101,7 @@ namespace RotatingImages
             // Builds {OutputDirectory}\{project}\{project}.html. For project "Shoe" that is
             // ...\Shoe\Shoe.html.
             string htmlFile = string.Format("{0}\\{1}\\{1}.html", OutputDirectory, txtProject.Text);
-            System.Diagnostics.Process.Start(htmlFile);
+            System.Diagnostics.Process.Start(htmlFile.Replace('\\', Path.DirectorySeparatorChar));
         }
 
         private void OpenOutputFolder_Click(object sender, EventArgs e)
@@ -116,7 +116,7 @@ namespace RotatingImages
             // Any failure to launch the folder view is ignored.
             try
             {
-                System.Diagnostics.Process.Start(folder);
+                System.Diagnostics.Process.Start(folder.Replace('\\', Path.DirectorySeparatorChar));
             }
             catch
             {

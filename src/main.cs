@@ -1,4 +1,3 @@
-using PG_SerialKeyMaker_API;
 using System;
 using System.ComponentModel;
 using System.Drawing.Drawing2D;
@@ -7,9 +6,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Xml;
 using Telerik.WinControls;
-using Telerik.WinControls.Data;
-using Telerik.WinControls.Primitives;
-using Telerik.WinControls.RenderElements;
 using Telerik.WinControls.UI;
 namespace RotatingImages
 {
