@@ -9,9 +9,9 @@ namespace RotatingImages
         private static void Main()
         {
             // The splash runs on its own thread before the main form's loop starts.
-            frmAbout.ShowSplash();
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            frmAbout.ShowSplash();
             Application.Run(new main());
         }
     }

@@ -99,9 +99,9 @@ namespace RotatingImages
             // A background thread, so the splash never keeps the process alive.
             _splashLauncher.IsBackground = true;
             _splashLauncher.Start();
-            // The splash builds its controls before the main form builds its own: the two threads
-            // must not measure fonts at once, and CloseSplash needs the splash to exist.
-            while (_splashScreen == null)
+            // The splash's window is up before the main form builds its controls: the two threads
+            // must not measure fonts at once, and CloseSplash needs the window.
+            while (_splashScreen == null || !_splashScreen.IsHandleCreated)
             {
                 Thread.Sleep(10);
             }

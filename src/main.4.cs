@@ -824,8 +824,8 @@ namespace RotatingImages
 			}
 			// ImageWidth above 1 means real image dimensions are known, so the output width cannot
 			// exceed the source width. It also cannot go below the viewport width. The viewport
-			// bound is applied last, so it wins when the two conflict.
-			if (spnHighestResolutionX.Value > ImageWidth && ImageWidth > 1)
+			// bound wins when the two conflict: an image narrower than the viewport is not capped.
+			if (spnHighestResolutionX.Value > ImageWidth && ImageWidth > 1 && ImageWidth >= spnViewPortX.Value)
 			{
 				spnHighestResolutionX.Value = ImageWidth;
 			}
@@ -863,7 +863,6 @@ namespace RotatingImages
 				ClearControls();
 				SelectTab(0);
 				txtProject.Focus();
-				LoadDefaults();
 				projectFileName = "";
 				loadedPath = "";
 				loadedFileName = "";
@@ -871,6 +870,7 @@ namespace RotatingImages
 				radGridView.Rows.Clear();
 				ImageWidth = 1;
 				ImageHeight = 1;
+				LoadDefaults();
 
 				loadedPath = "";
 				loadedFileName = "";

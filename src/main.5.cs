@@ -101,7 +101,11 @@ namespace RotatingImages
             // Builds {OutputDirectory}\{project}\{project}.html. For project "Shoe" that is
             // ...\Shoe\Shoe.html.
             string htmlFile = string.Format("{0}\\{1}\\{1}.html", OutputDirectory, txtProject.Text);
-            System.Diagnostics.Process.Start(htmlFile.Replace('\\', Path.DirectorySeparatorChar));
+            // Mono's shell execute opens no documents, so on Unix the desktop's opener is named.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                System.Diagnostics.Process.Start("xdg-open", "\"" + htmlFile.Replace('\\', '/') + "\"");
+            else
+                System.Diagnostics.Process.Start(htmlFile);
         }
 
         private void OpenOutputFolder_Click(object sender, EventArgs e)
@@ -116,7 +120,10 @@ namespace RotatingImages
             // Any failure to launch the folder view is ignored.
             try
             {
-                System.Diagnostics.Process.Start(folder.Replace('\\', Path.DirectorySeparatorChar));
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    System.Diagnostics.Process.Start("xdg-open", "\"" + folder.Replace('\\', '/') + "\"");
+                else
+                    System.Diagnostics.Process.Start(folder);
             }
             catch
             {
@@ -155,6 +162,7 @@ namespace RotatingImages
                         ShowMessageBox(string.Format("{0} {1}", Config.Translation("err_max_24_images"), Config.Translation("err_purchase_full_version")), frmMessageBox.MessageBoxType.OK);
                         return;
                     }
+                    OriginalImagePath = Path.GetDirectoryName(files[0]) + Path.DirectorySeparatorChar;
                     LoadImages(files, folder);
                     lbDimensions.Items.Clear();
                     spnViewPortY.Visible = true;

@@ -53,13 +53,20 @@ namespace Telerik.WinControls.UI
             EndUpdate();
         }
 
+        /// <summary>
+        /// Puts the rows in the column's order, whether or not the list is on screen yet.
+        /// </summary>
         internal void SortBy(GridViewDataColumn column)
         {
-            ListViewItemSorter = column.SortOrder == RadSortOrder.None ? null : new CellComparer(Columns.IndexOf(column), column.SortOrder);
-            if (ListViewItemSorter != null)
+            if (column.SortOrder == RadSortOrder.None)
             {
-                Sort();
+                return;
             }
+            ListViewItem[] items = new ListViewItem[Items.Count];
+            Items.CopyTo(items, 0);
+            Array.Sort(items, new CellComparer(Columns.IndexOf(column), column.SortOrder));
+            Items.Clear();
+            Items.AddRange(items);
         }
 
         private class CellComparer : IComparer
