@@ -85,11 +85,6 @@ namespace RotatingImages.Tests
         {
             ResetSplash();
             frmAbout.ShowSplash();
-            Form splash = (Form)typeof(frmAbout).GetField("_splashScreen", All).GetValue(null);
-            for (int i = 0; i < 100 && !splash.IsHandleCreated; i++)
-            {
-                Thread.Sleep(20);
-            }
             main form = new main();
             form.Show();
             Application.DoEvents();
