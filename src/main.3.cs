@@ -235,7 +235,7 @@ namespace RotatingImages
 
         private string ValidateProject()
         {
-            if (this.txtProject.Text == "")    return Config.Translation("err_project_name","");
+            if (this.txtProject.Text.Trim() == "")    return Config.Translation("err_project_name","");
             return "";
         }
 

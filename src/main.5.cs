@@ -150,7 +150,7 @@ namespace RotatingImages
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
             {
                 string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
-                if (files[0].IndexOf(".jpg") > -1 || files[0].IndexOf(".jpeg") > -1 || files[0].IndexOf(".tif") > -1)
+                if (files[0].ToLower().IndexOf(".jpg") > -1 || files[0].ToLower().IndexOf(".jpeg") > -1 || files[0].ToLower().IndexOf(".tif") > -1)
                 {
                     string folder = "";
                     radGridView.Cursor = Cursors.WaitCursor;

@@ -53,9 +53,9 @@ namespace RotatingImages.Tests
             {
                 bitmap.Save(tif, ImageFormat.Tiff);
             }
-            Drop(form, tif, ui.Photo("b.jpg", 640, 480));
+            Drop(form, ui.Photo("b.JPG", 640, 480), tif);
 
-            Assert.Equal(new[] { "b.jpg", "c.tif" }, Names(form));
+            Assert.Equal(new[] { "b.JPG", "c.tif" }, Names(form));
             Assert.Equal("640 x 480", Get<RadGridView>(form, "radGridView").Rows[1].Cells[1].Value);
             Assert.Equal(new[] { "2         640 X 480", "1         400 X 300" }, Levels(form));
             Assert.Empty(ui.Messages);

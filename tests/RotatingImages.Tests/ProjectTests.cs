@@ -192,19 +192,21 @@ namespace RotatingImages.Tests
         public void SaveRefusesAnEmptyNameAndAsksBeforeOverwritingAnotherProject() => Run(ui =>
         {
             main form = Project(ui, "", "a.jpg");
-            ui.Answer(true, true, true, false);
+            ui.Answer(true, true, true, true, false);
             Call(form, "Save_Click", form, EventArgs.Empty);
             Assert.Empty(Directory.GetFileSystemEntries(ui.Projects));
 
             Get<RadTextBox>(form, "txtProject").Text = "Cup";
             Call(form, "Save_Click", form, EventArgs.Empty);
             string file = Saved(ui, "Cup");
+            Get<RadTextBox>(form, "txtProject").Text = "   ";
+            Call(form, "Save_Click", form, EventArgs.Empty);
             Call(form, "New_Click", form, EventArgs.Empty);
             Get<RadTextBox>(form, "txtProject").Text = "Cup";
             Call(form, "Save_Click", form, EventArgs.Empty);
 
             Assert.Equal(file, Saved(ui, "Cup"));
-            Assert.Equal(new[] { T("err_project_name"), T("project_saved"), T("create_saveproject"), T("err_overwrite_project") }, ui.Messages);
+            Assert.Equal(new[] { T("err_project_name"), T("project_saved"), T("err_project_name"), T("create_saveproject"), T("err_overwrite_project") }, ui.Messages);
             form.Dispose();
         });
     }
