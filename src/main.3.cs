@@ -46,6 +46,7 @@ namespace RotatingImages
                     Image src = Image.FromFile(this.radGridView.Rows[0].Tag.ToString());
                     ImageWidth = src.Width;
                     ImageHeight = src.Height;
+                    src.Dispose();
                 }
             }
                 catch
@@ -138,7 +139,8 @@ namespace RotatingImages
                     // The overall bar advances by an integer share per image. For example, 100 / 3
                     // = 33, so the bar is set to Maximum after the loop.
                     UpdateProgressBarMethod(radProgressBar1.Maximum / radGridView.Rows.Count);
-                    ImagesForCutting(row.Tag.ToString(), initialSize, arrZoomLevels, tempPath, System.Convert.ToInt32(spnBaseWidth.Value), false, txtProject.Text);
+                    string error = ImagesForCutting(row.Tag.ToString(), initialSize, arrZoomLevels, tempPath, System.Convert.ToInt32(spnBaseWidth.Value), false, txtProject.Text);
+                    if (error != "") throw new Exception(error);
                     no++;
                 }
                 //Save the settings XML in the project folder as settings.xml
@@ -513,8 +515,9 @@ namespace RotatingImages
 
             //Get the image path.
             string imagePath = originalImagePath;
-            Image fullSizedImageInitial = System.Drawing.Image.FromFile(imagePath);
-            fullSizedImageInitial = _1902Images.resizeImage(fullSizedImageInitial, initialSize);
+            Image sourceImage = System.Drawing.Image.FromFile(imagePath);
+            Image fullSizedImageInitial = _1902Images.resizeImage(sourceImage, initialSize);
+            sourceImage.Dispose();
             int numberOfColCuts = 0;
             // Tile counts are rounded up, so a partial edge tile counts as a full one. For
             // example, 1000 / 256 gives 3 plus 1, which is 4 columns. Rows use baseWidth too,
@@ -612,8 +615,9 @@ namespace RotatingImages
                             strExt = this.imageExtension;
 
                         string tempPath = strTemp1 + "\\" + (cntr - 1).ToString() + "\\" + (cntr - 1).ToString() + strExt;
-                        Image fullSizedImage = System.Drawing.Image.FromFile(imagePath.Replace('\\', Path.DirectorySeparatorChar));
-                        fullSizedImage = _1902Images.resizeImage(fullSizedImage, zoomDetails);
+                        Image levelSource = System.Drawing.Image.FromFile(imagePath.Replace('\\', Path.DirectorySeparatorChar));
+                        Image fullSizedImage = _1902Images.resizeImage(levelSource, zoomDetails);
+                        levelSource.Dispose();
 
                         fullSizedImage.Save(tempPath.Replace('\\', Path.DirectorySeparatorChar));
 
@@ -702,7 +706,7 @@ namespace RotatingImages
                 string filePath = radGridView.Rows[0].Tag.ToString();
                 isJPG = (filePath.ToLower().IndexOf(".jpg") > -1 || filePath.ToLower().IndexOf(".jpeg") > -1) ? true : false;
                 isTIF = (filePath.ToLower().IndexOf(".tif") > -1) ? true : false;
-                FileStream fileStream = new FileStream(filePath, FileMode.Open);
+                FileStream fileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read);
                 byte[] the_file_array = new byte[fileStream.Length];
                 fileStream.Read(the_file_array, 0, the_file_array.Length - 1);
                 GetImageDimensions(isJPG, the_file_array, the_file_array.Length, out imgWidth, out imgHeight);
@@ -710,9 +714,11 @@ namespace RotatingImages
                 // through GDI+ instead.
                 if (imgWidth == 0 && imgHeight == 0)
                 {
+                    fileStream.Seek(0, SeekOrigin.Begin);
                     Image pic = System.Drawing.Image.FromStream(fileStream);
                     imgWidth = pic.Width;
                     imgHeight = pic.Height;
+                    pic.Dispose();
                 }
                 fileStream.Close();
                 fileStream = null;
@@ -742,15 +748,17 @@ namespace RotatingImages
                     if (isJPG || isTIF)
                     {
                         int tempHeight = 0, tempWidth = 0;
-                        FileStream fileStream = new FileStream(fi.FullName, FileMode.Open);
+                        FileStream fileStream = new FileStream(fi.FullName, FileMode.Open, FileAccess.Read);
                         byte[] the_file_array = new byte[fileStream.Length];
                         fileStream.Read(the_file_array, 0, the_file_array.Length - 1);
                         GetImageDimensions(isJPG, the_file_array, the_file_array.Length, out tempWidth, out tempHeight);
                         if (tempWidth == 0 && tempHeight == 0)
                         {
+                            fileStream.Seek(0, SeekOrigin.Begin);
                             Image pic = System.Drawing.Image.FromStream(fileStream);
                             tempWidth = pic.Width;
                             tempHeight = pic.Height;
+                            pic.Dispose();
                         }
                         fileStream.Close();
                         fileStream = null;

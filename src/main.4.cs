@@ -728,7 +728,7 @@ namespace RotatingImages
 
 			if (ShowMessageBox(Config.Translation("confirm_process_images"), frmMessageBox.MessageBoxType.YesNo))
 			{
-                SaveProject(txtProject.Text, false);
+                if (!SaveProject(txtProject.Text, false)) return;
 				string outputfolder = OutputDirectory + "\\" + txtProject.Text;
 				// The output folder is created if checkDirectory reports it missing, then checked
 				// again. Processing only starts if the folder now exists.

@@ -224,7 +224,10 @@ namespace RotatingImages
                         int height = Convert.ToInt32(thumbnail.Height / Convert.ToDouble(thumbnail.Width) * 100d);
                         Size size = new Size(width, height);
                         picView.Size = size;
+                        Image previous = picView.Image;
                         picView.Image = ImageUtilities.resizeImage(thumbnail, size, InterpolationMode.HighQualityBilinear);
+                        if (previous != null) previous.Dispose();
+                        thumbnail.Dispose();
                         picView.Visible = true;
                     }
                 }

@@ -53,7 +53,13 @@ namespace RotatingImages.Tests
             {
                 bitmap.Save(tif, ImageFormat.Tiff);
             }
-            Drop(form, ui.Photo("b.JPG", 640, 480), tif);
+            string jpg = ui.Photo("b.JPG", 640, 480);
+            // Another program holding the first file open for reading only does not stop either read.
+            using (File.Open(jpg, FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
+                Drop(form, jpg);
+                Drop(form, tif);
+            }
 
             Assert.Equal(new[] { "b.JPG", "c.tif" }, Names(form));
             Assert.Equal("640 x 480", Get<RadGridView>(form, "radGridView").Rows[1].Cells[1].Value);
@@ -100,10 +106,14 @@ namespace RotatingImages.Tests
             main form = ui.OpenMain();
             Get<RadTextBox>(form, "txtProject").Text = "Shoe";
             Drop(form, ui.Photo("a.jpg", 600, 450), ui.Photo("b.jpg", 600, 450));
-            ui.Answer(true, true);
+            string output = Path.Combine(ui.Output, "Shoe");
+            // Declining to overwrite another project of that name stops the run before any output.
+            Directory.CreateDirectory(Path.Combine(ui.Projects, "Shoe"));
+            ui.Answer(true, false, true, true, true);
+            Click(Command(form, 0, 1, 2));
+            Assert.False(Directory.Exists(output));
             Click(Command(form, 0, 1, 2));
 
-            string output = Path.Combine(ui.Output, "Shoe");
             foreach (string image in new[] { "0", "1" })
             {
                 Assert.Equal(new[] { "7_0_0.jpg", "7_0_1.jpg", "7_1_0.jpg", "7_1_1.jpg", "7_2_0.jpg", "7_2_1.jpg" }, Files(output, "images", image, "7"));
@@ -119,7 +129,7 @@ namespace RotatingImages.Tests
             Assert.True(File.Exists(Path.Combine(output, "scripts", "viewer.js")) && File.Exists(Path.Combine(output, "workflow.swf")));
             Assert.Single(Directory.GetFiles(Path.Combine(ui.Projects, "Shoe"), "Shoe_*.wf3d"));
             Assert.Equal(T("confirm_process_images"), ui.Messages[0]);
-            Assert.Matches("^" + Regex.Escape(T("processing_finished")).Replace(@"\{0}", @"\d+").Replace(@"\{1}", @"\d+") + "$", ui.Messages[1]);
+            Assert.Matches("^" + Regex.Escape(T("processing_finished")).Replace(@"\{0}", @"\d+").Replace(@"\{1}", @"\d+") + "$", ui.Messages[4]);
             form.Dispose();
         });
 
