@@ -23,12 +23,12 @@ namespace RotatingImages
             {
                 // The two zoom levels are written as "level, padded to 10 characters, then W X H".
                 // DoProcess parses this exact layout back, so keep the format in step with it.
-                int WWWWW = Convert.ToInt32(spnViewPortX.Value);
-                int HHHHH = Convert.ToInt32(spnViewPortY.Value);
+                int viewPortWidth = Convert.ToInt32(spnViewPortX.Value);
+                int viewPortHeight = Convert.ToInt32(spnViewPortY.Value);
                 lbDimensions.Items.Clear();
                 // Each item is inserted at index 0, so the item added last comes first. The list
                 // ends up as level 2 (the source image size) and then level 1 (the viewport size).
-                lbDimensions.Items.Insert(0, new RadListBoxItem(string.Format("{0}{1} X {2}", 1.ToString().PadRight(10), WWWWW.ToString(), HHHHH.ToString())));
+                lbDimensions.Items.Insert(0, new RadListBoxItem(string.Format("{0}{1} X {2}", 1.ToString().PadRight(10), viewPortWidth.ToString(), viewPortHeight.ToString())));
                 lbDimensions.Items.Insert(0, new RadListBoxItem(string.Format("{0}{1} X {2}", 2.ToString().PadRight(10), ImageWidth.ToString(), ImageHeight.ToString())));
               }
         }
@@ -104,8 +104,8 @@ namespace RotatingImages
                 // The level number is the first character only, so levels must be single digits.
                 // Removing that digit and every space leaves "640X480", which is then split on
                 // 'X'.
-                string d = lbItem.Text.Substring(1).Replace(" ", "");
-                string[] strSplit = d.Split('X');
+                string dimensions = lbItem.Text.Substring(1).Replace(" ", "");
+                string[] strSplit = dimensions.Split('X');
                 int n = Convert.ToInt32(lbItem.Text.Substring(0, 1));
                 int w = Convert.ToInt32(strSplit[0]);
                 int h = Convert.ToInt32(strSplit[1]);
@@ -287,7 +287,7 @@ namespace RotatingImages
             XmlNode zoomlevel = doc.CreateElement("zoomLevel");
 
 
-            XmlAttribute zoomlevel_lu = doc.CreateAttribute("level");
+            XmlAttribute zoomlevel_level = doc.CreateAttribute("level");
             XmlAttribute zoomlevel_x = doc.CreateAttribute("x");
             XmlAttribute zoomlevel_height = doc.CreateAttribute("height");
             XmlAttribute zoomlevel_width = doc.CreateAttribute("width");
@@ -296,7 +296,7 @@ namespace RotatingImages
             XmlAttribute zoomlevel_verticalCuts = doc.CreateAttribute("verticalCuts");
 
 
-            zoomlevel_lu.Value = level;
+            zoomlevel_level.Value = level;
             zoomlevel_x.Value = x;
             zoomlevel_height.Value = height;
             zoomlevel_width.Value = width;
@@ -304,7 +304,7 @@ namespace RotatingImages
             zoomlevel_horizontalCuts.Value = horizontalCuts;
             zoomlevel_verticalCuts.Value = verticalCuts;
 
-            zoomlevel.Attributes.Append(zoomlevel_lu);
+            zoomlevel.Attributes.Append(zoomlevel_level);
             zoomlevel.Attributes.Append(zoomlevel_x);
             zoomlevel.Attributes.Append(zoomlevel_height);
             zoomlevel.Attributes.Append(zoomlevel_width);
@@ -383,12 +383,12 @@ namespace RotatingImages
                 // height remainder exist.
                 if (fullSizeImg.Width % width > 0)
                 {
-                    Bitmap cropImg1 = new Bitmap(restWidth, restHeight);
-                    Graphics cropGraphic1 = Graphics.FromImage(cropImg1);
-                    cropGraphic1.DrawImage(fullSizeImg, new Rectangle(0, 0, restWidth, restHeight), new Rectangle(xPos, yPos, restWidth, restHeight), GraphicsUnit.Pixel);
-                    _1902Images.saveJpeg(imagePath.Replace(this.imageExtension, "") + "_" + totColsToCut + "_" + totRowsToCut + imageExtension, cropImg1, 70);
-                    cropImg1.Dispose();
-                    cropGraphic1.Dispose();
+                    Bitmap cropImgCorner = new Bitmap(restWidth, restHeight);
+                    Graphics cropGraphicCorner = Graphics.FromImage(cropImgCorner);
+                    cropGraphicCorner.DrawImage(fullSizeImg, new Rectangle(0, 0, restWidth, restHeight), new Rectangle(xPos, yPos, restWidth, restHeight), GraphicsUnit.Pixel);
+                    _1902Images.saveJpeg(imagePath.Replace(this.imageExtension, "") + "_" + totColsToCut + "_" + totRowsToCut + imageExtension, cropImgCorner, 70);
+                    cropImgCorner.Dispose();
+                    cropGraphicCorner.Dispose();
                 }
             }
             cropImg.Dispose();
@@ -604,17 +604,17 @@ namespace RotatingImages
                         int lastIndex = imagePath.LastIndexOf("\\");
                         // This walks two folders up from imagePath, to savepath, so each level
                         // folder is a sibling of folder 7.
-                        string strTemp1 = imagePath.Substring(0, imagePath.Substring(0, imagePath.LastIndexOf("\\")).LastIndexOf("\\"));
-                        string strTemp2 = imagePath.Substring(lastIndex + 1, imagePath.Length - (lastIndex + 1));
+                        string basePath = imagePath.Substring(0, imagePath.Substring(0, imagePath.LastIndexOf("\\")).LastIndexOf("\\"));
+                        string fileName = imagePath.Substring(lastIndex + 1, imagePath.Length - (lastIndex + 1));
                         string strExt = "";
-                        if (strTemp2.IndexOf('_') > 0)
+                        if (fileName.IndexOf('_') > 0)
                         {
-                            strExt = strTemp2.Substring(strTemp2.IndexOf('_'), strTemp2.Length - strTemp2.IndexOf('_'));
+                            strExt = fileName.Substring(fileName.IndexOf('_'), fileName.Length - fileName.IndexOf('_'));
                         }
                         else
                             strExt = this.imageExtension;
 
-                        string tempPath = strTemp1 + "\\" + (cntr - 1).ToString() + "\\" + (cntr - 1).ToString() + strExt;
+                        string tempPath = basePath + "\\" + (cntr - 1).ToString() + "\\" + (cntr - 1).ToString() + strExt;
                         Image levelSource = System.Drawing.Image.FromFile(imagePath.Replace('\\', Path.DirectorySeparatorChar));
                         Image fullSizedImage = _1902Images.resizeImage(levelSource, zoomDetails);
                         levelSource.Dispose();

@@ -36,7 +36,7 @@ namespace RotatingImages
 
 			decimal imX, imY;
 			decimal vpx, vpy;
-			decimal b;
+			decimal baseWidth;
 			// A failed or missing TryParse leaves 0, which the Minimum clamp below turns into the
 			// spinner minimum. Each value is clamped because assigning outside Minimum..Maximum to
 			// a spin editor throws.
@@ -97,22 +97,22 @@ namespace RotatingImages
 			}
 			loadedPath = txtProject.Text;
 			loadedFileName = Path.GetFileName(myFileName).ToString();
-			decimal.TryParse(g.getXMLValue(myFileName, "basewidth"), out b);
-			if (b > spnBaseWidth.Maximum)
+			decimal.TryParse(g.getXMLValue(myFileName, "basewidth"), out baseWidth);
+			if (baseWidth > spnBaseWidth.Maximum)
 			{
 				spnBaseWidth.Value = spnBaseWidth.Maximum;
 			}
-			else if (b < spnBaseWidth.Minimum)
+			else if (baseWidth < spnBaseWidth.Minimum)
 			{
 				spnBaseWidth.Value = spnBaseWidth.Minimum;
 			}
 			else
 			{
-				spnBaseWidth.Value = Convert.ToDecimal(b);
+				spnBaseWidth.Value = Convert.ToDecimal(baseWidth);
 			}
 
-			bool z = false;
-			bool.TryParse(g.getXMLValue(myFileName, "addZipToOutput"), out z);
+			bool addZipToOutput = false;
+			bool.TryParse(g.getXMLValue(myFileName, "addZipToOutput"), out addZipToOutput);
 			string[] imagePaths = General.getXMLValues(myFileName, "image");
 			string imagePath = g.getXMLValue(myFileName, "originalImagePath");
 			OriginalImagePath = imagePath;
@@ -286,13 +286,13 @@ namespace RotatingImages
 					        g.updateXML(saveFile, "projectname", myFileName, "workflow");
 					        string nextPath = WorkingDirectory + "\\" + myFileName;
 					        string prevPath = WorkingDirectory + "\\" + loadedPath;
-					        var x = new DirectoryInfo(nextPath);
-					        if (x != null && x.Exists)
+					        var nextDir = new DirectoryInfo(nextPath);
+					        if (nextDir != null && nextDir.Exists)
 					        {
-					            x.Delete(true);
+					            nextDir.Delete(true);
 					        }
-					        string swithFile = prevPath + @"\" + loadedFileName;
-					        File.Move(swithFile, prevPath + @"\" + myFileName + "_" + currentdatetime + ".wf3d");
+					        string prevFile = prevPath + @"\" + loadedFileName;
+					        File.Move(prevFile, prevPath + @"\" + myFileName + "_" + currentdatetime + ".wf3d");
 					        Directory.Move(prevPath, nextPath);
 					        loadedFileName = myFileName + "_" + currentdatetime + ".wf3d";
 					        saveFile = WorkingDirectory + @"\" + myFileName + @"\" + loadedFileName;
@@ -879,9 +879,9 @@ namespace RotatingImages
 
 		private void mnuOpen_Click(object sender, EventArgs e)
 		{
-			RadMenuItem mm = (RadMenuItem)sender;
+			RadMenuItem menuItem = (RadMenuItem)sender;
 
-			projectFileName = mm.Tag.ToString();
+			projectFileName = menuItem.Tag.ToString();
 			try
 			{
 				OpenProject(projectFileName);

@@ -451,10 +451,10 @@ namespace RotatingImages
 			itemSave2.ToolTipText = Config.Translation ("save_project_tooltiptext");
 			itemSave2.Click += new EventHandler (Save_Click);
 
-			RadElement rt = radRibbonBar.RibbonBarElement.QuickAccessToolBar as RadElement;
+			RadElement quickAccessToolBar = radRibbonBar.RibbonBarElement.QuickAccessToolBar as RadElement;
 			// The overflow button is reached by a fixed path of child indexes in the quick access
 			// toolbar. A different element tree makes this cast fail.
-			RadToolStripOverFlowButtonElement overflowButton = (RadToolStripOverFlowButtonElement)rt.Children [1].Children [1];
+			RadToolStripOverFlowButtonElement overflowButton = (RadToolStripOverFlowButtonElement)quickAccessToolBar.Children [1].Children [1];
 			overflowButton.DropDownOpening += new CancelEventHandler (overflowButton_DropDownOpening);
 		}
 		private void ToggleRibbonBarItems()
