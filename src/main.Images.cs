@@ -28,8 +28,8 @@ namespace RotatingImages
                 lbDimensions.Items.Clear();
                 // Each item is inserted at index 0, so the item added last comes first. The list
                 // ends up as level 2 (the source image size) and then level 1 (the viewport size).
-                lbDimensions.Items.Insert(0, new RadListBoxItem(string.Format("{0}{1} X {2}", 1.ToString().PadRight(10), viewPortWidth.ToString(), viewPortHeight.ToString())));
-                lbDimensions.Items.Insert(0, new RadListBoxItem(string.Format("{0}{1} X {2}", 2.ToString().PadRight(10), ImageWidth.ToString(), ImageHeight.ToString())));
+                lbDimensions.Items.Insert(0, new RadListBoxItem(string.Format("{0}{1} X {2}", "1".PadRight(10), viewPortWidth, viewPortHeight)));
+                lbDimensions.Items.Insert(0, new RadListBoxItem(string.Format("{0}{1} X {2}", "2".PadRight(10), ImageWidth, ImageHeight)));
               }
         }
 
@@ -60,9 +60,9 @@ namespace RotatingImages
             // Keeps Y in the source aspect ratio. For example, with a 1600 x 1200 source and X =
             // 800, Y becomes 1200 * (800 / 1600) = 600. Maximum and Minimum are set before Value,
             // so the new value falls inside the new range.
-            spnHighestResolutionY.Maximum = ((decimal)ImageHeight * (spnHighestResolutionX.Maximum / (decimal)ImageWidth));
-            spnHighestResolutionY.Minimum = ((decimal)ImageHeight * (spnHighestResolutionX.Minimum / (decimal)ImageWidth));
-            spnHighestResolutionY.Value = ((decimal)ImageHeight * (spnHighestResolutionX.Value  / (decimal)ImageWidth));
+            spnHighestResolutionY.Maximum = ImageHeight * (spnHighestResolutionX.Maximum / ImageWidth);
+            spnHighestResolutionY.Minimum = ImageHeight * (spnHighestResolutionX.Minimum / ImageWidth);
+            spnHighestResolutionY.Value = ImageHeight * (spnHighestResolutionX.Value / ImageWidth);
             setFinalValues();
         }
 
@@ -129,7 +129,7 @@ namespace RotatingImages
                     // Each source image gets its own numbered folder,
                     // OutputDirectory\project\images\n. Any earlier output in that folder is
                     // deleted first, so stale tiles from a previous run do not survive.
-                    tempPath = string.Format("{0}\\{1}\\images\\{2}", OutputDirectory, txtProject.Text, no.ToString());
+                    tempPath = string.Format("{0}\\{1}\\images\\{2}", OutputDirectory, txtProject.Text, no);
                     if (Directory.Exists(tempPath)) Directory.Delete(tempPath, true);
                     Directory.CreateDirectory(tempPath);
 
@@ -270,10 +270,10 @@ namespace RotatingImages
         {
             // This mirrors setResolutionY for the viewport. Convert.ToInt32 on a decimal rounds to
             // the nearest integer, with ties going to the even value.
-            int newvalue = Convert.ToInt32((spnViewPortX.Value / (decimal)ImageWidth) * (decimal)ImageHeight);
-            spnViewPortY.Maximum = Convert.ToInt32((spnViewPortX.Maximum / (decimal)ImageWidth) * (decimal)ImageHeight);
-            spnViewPortY.Minimum = Convert.ToInt32((spnViewPortX.Minimum / (decimal)ImageWidth) * (decimal)ImageHeight);
-            spnViewPortY.Value  = Convert.ToDecimal(newvalue);
+            int newvalue = Convert.ToInt32((spnViewPortX.Value / ImageWidth) * ImageHeight);
+            spnViewPortY.Maximum = Convert.ToInt32((spnViewPortX.Maximum / ImageWidth) * ImageHeight);
+            spnViewPortY.Minimum = Convert.ToInt32((spnViewPortX.Minimum / ImageWidth) * ImageHeight);
+            spnViewPortY.Value  = newvalue;
         }
 
         /// <summary>
@@ -553,7 +553,7 @@ namespace RotatingImages
 
             //save the Lowest Zoom Level
             if (!this.xmlSaved && this.spnZoomLevel.Value == 2)
-                SaveZoomLevelXML(1.ToString(), (0.ToString()), initialSize.Height.ToString(), initialSize.Width.ToString(), totalCuts.ToString(), numberOfColCuts.ToString(), numberOfRowCuts.ToString());
+                SaveZoomLevelXML("1", "0", initialSize.Height.ToString(), initialSize.Width.ToString(), totalCuts.ToString(), numberOfColCuts.ToString(), numberOfRowCuts.ToString());
 
             // Start making the zoom levels
 
@@ -563,7 +563,7 @@ namespace RotatingImages
             }
             catch (Exception ex)
             {
-                return ex.Message.ToString();
+                return ex.Message;
             }
 
 
@@ -598,7 +598,7 @@ namespace RotatingImages
                         }
                         catch (Exception ex)
                         {
-                            return ex.Message.ToString();
+                            return ex.Message;
                         }
 
                         int lastIndex = imagePath.LastIndexOf("\\");
@@ -644,8 +644,8 @@ namespace RotatingImages
 
                         this.radProgressBar2.Value1 = radProgressBar2.Minimum;
                         if (!this.xmlSaved)
-                            SaveZoomLevelXML((cntr - 1).ToString(), (0.ToString()), zoomDetails.Height.ToString(), zoomDetails.Width.ToString(), (x * y).ToString(), x.ToString(), y.ToString());
-                        lblStatus2.Text = string.Format(Config.Translation("zoom_level_progress", ""), cntr.ToString());
+                            SaveZoomLevelXML((cntr - 1).ToString(), "0", zoomDetails.Height.ToString(), zoomDetails.Width.ToString(), (x * y).ToString(), x.ToString(), y.ToString());
+                        lblStatus2.Text = string.Format(Config.Translation("zoom_level_progress", ""), cntr);
                         cntr--;
                     }
                 }
@@ -704,8 +704,8 @@ namespace RotatingImages
             {
                 //the filepath is stored in the rows' tag                
                 string filePath = radGridView.Rows[0].Tag.ToString();
-                isJPG = (filePath.ToLower().IndexOf(".jpg") > -1 || filePath.ToLower().IndexOf(".jpeg") > -1) ? true : false;
-                isTIF = (filePath.ToLower().IndexOf(".tif") > -1) ? true : false;
+                isJPG = (filePath.ToLower().IndexOf(".jpg") > -1 || filePath.ToLower().IndexOf(".jpeg") > -1);
+                isTIF = (filePath.ToLower().IndexOf(".tif") > -1);
                 FileStream fileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read);
                 byte[] the_file_array = new byte[fileStream.Length];
                 fileStream.Read(the_file_array, 0, the_file_array.Length - 1);
@@ -743,8 +743,8 @@ namespace RotatingImages
                     }
                     if (isExist) continue;
                     #endregion
-                    isJPG = (fi.Name.ToLower().IndexOf(".jpg") > -1 || fi.Name.ToLower().IndexOf(".jpeg") > -1) ? true : false;
-                    isTIF = (fi.Name.ToLower().IndexOf(".tif") > -1) ? true : false;
+                    isJPG = (fi.Name.ToLower().IndexOf(".jpg") > -1 || fi.Name.ToLower().IndexOf(".jpeg") > -1);
+                    isTIF = (fi.Name.ToLower().IndexOf(".tif") > -1);
                     if (isJPG || isTIF)
                     {
                         int tempHeight = 0, tempWidth = 0;
@@ -814,8 +814,7 @@ namespace RotatingImages
         {
             try
             {
-                Image temp = System.Drawing.Image.FromFile(strpath);
-                return temp;
+                return System.Drawing.Image.FromFile(strpath);
             }
             catch { }
             return null;

@@ -25,8 +25,7 @@ namespace RotatingImages
 			// Set before any spinner is assigned, so that loading a base width below 200 does not
 			// trigger the warning in spnBaseWidth_ValueChanged.
 			freshBaseWidth = true;
-			string p_strTitle = g.getXMLValue(myFileName, "projectname");
-			txtProject.Text = p_strTitle;
+			txtProject.Text = g.getXMLValue(myFileName, "projectname");
 			spnZoomLevel.Value = 2;
 			if (g.getXMLValue(myFileName, "background") != "")
 			{
@@ -51,7 +50,7 @@ namespace RotatingImages
 			}
 			else
 			{
-				spnHighestResolutionX.Value = Convert.ToDecimal(imX);
+				spnHighestResolutionX.Value = imX;
 			}
 
 			decimal.TryParse(g.getXMLValue(myFileName, "imageheight"), out imY);
@@ -65,7 +64,7 @@ namespace RotatingImages
 			}
 			else
 			{
-				spnHighestResolutionY.Value = Convert.ToDecimal(imY);
+				spnHighestResolutionY.Value = imY;
 			}
 
 			decimal.TryParse(g.getXMLValue(myFileName, "viewportwidth"), out vpx);
@@ -79,7 +78,7 @@ namespace RotatingImages
 			}
 			else
 			{
-				spnViewPortX.Value = Convert.ToDecimal(vpx);
+				spnViewPortX.Value = vpx;
 			}
 
 			decimal.TryParse(g.getXMLValue(myFileName, "viewportheight"), out vpy);
@@ -93,10 +92,10 @@ namespace RotatingImages
 			}
 			else
 			{
-				spnViewPortY.Value = Convert.ToDecimal(vpy);
+				spnViewPortY.Value = vpy;
 			}
 			loadedPath = txtProject.Text;
-			loadedFileName = Path.GetFileName(myFileName).ToString();
+			loadedFileName = Path.GetFileName(myFileName);
 			decimal.TryParse(g.getXMLValue(myFileName, "basewidth"), out baseWidth);
 			if (baseWidth > spnBaseWidth.Maximum)
 			{
@@ -108,7 +107,7 @@ namespace RotatingImages
 			}
 			else
 			{
-				spnBaseWidth.Value = Convert.ToDecimal(baseWidth);
+				spnBaseWidth.Value = baseWidth;
 			}
 
 			bool addZipToOutput = false;
@@ -186,8 +185,8 @@ namespace RotatingImages
 				General g = new General();
 				WindowsIdentity user = WindowsIdentity.GetCurrent();
 				string username = user.Name;
-				string bgcolor = ((RadToggleButton)radRadioColor).ToggleState == ToggleState.On ? General.ColorToHexString(picColor.BackColor) : "";
-				string rotateorientation = ((RadToggleButton)radRadioCW).ToggleState == ToggleState.On ? "CW" : "CCW";
+				string bgcolor = radRadioColor.ToggleState == ToggleState.On ? General.ColorToHexString(picColor.BackColor) : "";
+				string rotateorientation = radRadioCW.ToggleState == ToggleState.On ? "CW" : "CCW";
 				string currentdatetime = DateTime.Now.ToString("yyy-MM-dd hh mm");
 				string myPath = "";
 				// Nothing is loaded yet, so this is a first save. The file name gets a timestamp
@@ -580,8 +579,8 @@ namespace RotatingImages
 
 		private void radRadioColor_ToggleStateChanged(object sender, StateChangedEventArgs args)
 		{
-			btnSelectColor.Enabled = args.ToggleState == ToggleState.On ? true : false;
-			picColor.Enabled = args.ToggleState == ToggleState.On ? true : false;
+			btnSelectColor.Enabled = args.ToggleState == ToggleState.On;
+			picColor.Enabled = args.ToggleState == ToggleState.On;
 		}
 
 		private void btnSelectColor_Click(object sender, EventArgs e)
@@ -888,7 +887,7 @@ namespace RotatingImages
 			}
 			catch(Exception ex)
 			{
-				ShowMessageBox(ex.Message.ToString(), frmMessageBox.MessageBoxType.OK);
+				ShowMessageBox(ex.Message, frmMessageBox.MessageBoxType.OK);
 			}
 		}
 
@@ -907,7 +906,7 @@ namespace RotatingImages
 				}
 				catch(Exception ex)
 				{
-					ShowMessageBox(ex.Message.ToString(), frmMessageBox.MessageBoxType.OK);
+					ShowMessageBox(ex.Message, frmMessageBox.MessageBoxType.OK);
 				}
 			}
 			openFileDialog.Reset();
@@ -936,15 +935,13 @@ namespace RotatingImages
 					string sOldName = txtProject.Text;
 					string sOldfile = loadedFileName;
 					string sOldPath = loadedPath;
-                    bool retVal = false;
 					// Clearing loadedPath and loadedFileName makes SaveProject take the first-save
 					// branch under the new name. The old values are restored if the save fails.
 					loadedFileName = "";
 					loadedPath = "";
 
 					txtProject.Text = projectFileName;
-				    retVal = SaveProject(projectFileName);
-                    if (!retVal)
+                    if (!SaveProject(projectFileName))
 				    {
 				        txtProject.Text = sOldName;
 				        loadedFileName = sOldfile;
@@ -953,7 +950,7 @@ namespace RotatingImages
 				}
 				catch (Exception ex)
 				{
-					ShowMessageBox(ex.Message.ToString(), frmMessageBox.MessageBoxType.OK);
+					ShowMessageBox(ex.Message, frmMessageBox.MessageBoxType.OK);
 				}
 			}
 			saveFileDialog.Reset();

@@ -451,7 +451,7 @@ namespace RotatingImages
 			itemSave2.ToolTipText = Config.Translation ("save_project_tooltiptext");
 			itemSave2.Click += new EventHandler (Save_Click);
 
-			RadElement quickAccessToolBar = radRibbonBar.RibbonBarElement.QuickAccessToolBar as RadElement;
+			RadElement quickAccessToolBar = radRibbonBar.RibbonBarElement.QuickAccessToolBar;
 			// The overflow button is reached by a fixed path of child indexes in the quick access
 			// toolbar. A different element tree makes this cast fail.
 			RadToolStripOverFlowButtonElement overflowButton = (RadToolStripOverFlowButtonElement)quickAccessToolBar.Children [1].Children [1];
