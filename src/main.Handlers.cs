@@ -221,7 +221,7 @@ namespace RotatingImages
                         int width = 100;
                         // Width is fixed at 100 and height keeps the aspect ratio. For example,
                         // 800x600 gives 100x75.
-                        int height = Convert.ToInt32(thumbnail.Height / Convert.ToDouble(thumbnail.Width) * 100d);
+                        int height = Convert.ToInt32(thumbnail.Height / Convert.ToDouble(thumbnail.Width) * width);
                         Size size = new Size(width, height);
                         picView.Size = size;
                         Image previous = picView.Image;

@@ -95,7 +95,7 @@ namespace RotatingImages
             dt = System.DateTime.Now;
             // Only two slots exist, matching the two-level limit below. A slot that is not filled
             // stays 0 x 0, and ImagesForCutting skips it.
-            System.Drawing.Size[] arrZoomLevels = new System.Drawing.Size[2];
+            System.Drawing.Size[] arrZoomLevels = new System.Drawing.Size[ZOOM_LEVEL];
             System.Drawing.Size initialSize = new System.Drawing.Size(Convert.ToInt32(spnHighestResolutionX.Value), Convert.ToInt32(spnHighestResolutionY.Value));            
             string tempPath = "";
             int i = 0;
@@ -111,7 +111,7 @@ namespace RotatingImages
                 int h = Convert.ToInt32(strSplit[1]);
 
                 //To limit the maximum no of zoom levels to 2.
-                if (n <= 2 && w < Convert.ToInt32(spnHighestResolutionX.Value))
+                if (n <= ZOOM_LEVEL && w < Convert.ToInt32(spnHighestResolutionX.Value))
                 {
                     arrZoomLevels[i].Width = w;
                     arrZoomLevels[i].Height = h;
@@ -552,7 +552,7 @@ namespace RotatingImages
 
 
             //save the Lowest Zoom Level
-            if (!this.xmlSaved && this.spnZoomLevel.Value == 2)
+            if (!this.xmlSaved && this.spnZoomLevel.Value == ZOOM_LEVEL)
                 SaveZoomLevelXML("1", "0", initialSize.Height.ToString(), initialSize.Width.ToString(), totalCuts.ToString(), numberOfColCuts.ToString(), numberOfRowCuts.ToString());
 
             // Start making the zoom levels
@@ -573,7 +573,7 @@ namespace RotatingImages
             imagePath = string.Format("{0}\\7\\7{1}" , savepath, imageExtension);
             fullSizedImageInitial.Save(imagePath.Replace('\\', Path.DirectorySeparatorChar));
 
-            if (this.spnZoomLevel.Value == 2)
+            if (this.spnZoomLevel.Value == ZOOM_LEVEL)
             {
                 cutImages(baseWidth, imagePath, true);
             }
@@ -586,7 +586,7 @@ namespace RotatingImages
                 // This sets the folder numbering. With two slots and two zoom levels selected,
                 // cntr starts at 1, so the first level written goes into folder 0.
                 int cntr = zoomLevels.Length;
-                if (this.spnZoomLevel.Value == 2)
+                if (this.spnZoomLevel.Value == ZOOM_LEVEL)
                     cntr--;
                 foreach (Size zoomDetails in zoomLevels)
                 {
@@ -770,7 +770,7 @@ namespace RotatingImages
                         {
                             // Images larger than 2000 pixels on either side are rejected and
                             // listed for the user.
-                            if (tempWidth <= 2000 && tempHeight <= 2000)
+                            if (tempWidth <= maxWidth && tempHeight <= maxHeight)
                             {
                                 row = radGridView.Rows.AddNew();
                                 row.Tag = fi.FullName;

@@ -26,7 +26,7 @@ namespace RotatingImages
 			// trigger the warning in spnBaseWidth_ValueChanged.
 			freshBaseWidth = true;
 			txtProject.Text = g.getXMLValue(myFileName, "projectname");
-			spnZoomLevel.Value = 2;
+			spnZoomLevel.Value = ZOOM_LEVEL;
 			if (g.getXMLValue(myFileName, "background") != "")
 			{
 				picColor.BackColor = General.HexStringToColor(g.getXMLValue(myFileName, "background"));
@@ -217,7 +217,7 @@ namespace RotatingImages
 					g.saveXML(saveFile, "createdby", username, "workflow");
 					g.saveXML(saveFile, "datemodified", DateTime.Now.ToLongDateString(), "workflow");
 					g.saveXML(saveFile, "lastchangedby", username, "workflow");
-					g.saveXML(saveFile, "zoomlevels", 2.ToString(), "workflow");
+					g.saveXML(saveFile, "zoomlevels", ZOOM_LEVEL.ToString(), "workflow");
 					g.saveXML(saveFile, "background", bgcolor, "workflow");
 					g.saveXML(saveFile, "rotateorientation", rotateorientation, "workflow");
 					g.saveXML(saveFile, "originalimagewidth", ImageWidth.ToString(), "workflow");
@@ -245,7 +245,7 @@ namespace RotatingImages
 				{
 					g.updateXML(saveFile, "datemodified", DateTime.Now.ToLongDateString(), "workflow");
 					g.updateXML(saveFile, "lastchangedby", username, "workflow");
-					g.updateXML(saveFile, "zoomlevels", 2.ToString(), "workflow");
+					g.updateXML(saveFile, "zoomlevels", ZOOM_LEVEL.ToString(), "workflow");
 					g.updateXML(saveFile, "background", bgcolor, "workflow");
 					g.updateXML(saveFile, "rotateorientation", rotateorientation, "workflow");
 					g.updateXML(saveFile, "originalimagewidth", ImageWidth.ToString(), "workflow");

@@ -204,7 +204,7 @@ namespace RotatingImages
 			else
 				spnBaseWidth.Value = bw;
 
-			spnZoomLevel.Value = 2;
+			spnZoomLevel.Value = ZOOM_LEVEL;
 
 			string hexColor = "";
 
