@@ -27,7 +27,7 @@ namespace RotatingImages.Tests
         }
 
         [Fact]
-        public void J4_LoadImagesFromTheFileDialogListsThemSortedAndSetsTheZoomLevels() => Run(ui =>
+        public void LoadImagesFromTheFileDialogListsThemSortedAndSetsTheZoomLevels() => Run(ui =>
         {
             main form = ui.OpenMain();
             string b = ui.Photo("b.jpg", 800, 600), a = ui.Photo("a.jpg", 800, 600);
@@ -45,7 +45,7 @@ namespace RotatingImages.Tests
         });
 
         [Fact]
-        public void J5_DroppedJpegAndTiffImagesAreListedLikeLoadedOnes() => Run(ui =>
+        public void DroppedJpegAndTiffImagesAreListedLikeLoadedOnes() => Run(ui =>
         {
             main form = ui.OpenMain();
             string tif = Path.Combine(ui.Folder, "c.tif");
@@ -69,7 +69,7 @@ namespace RotatingImages.Tests
         });
 
         [Fact]
-        public void J6_SelectingOneRowShowsItsThumbnail100PixelsWide() => Run(ui =>
+        public void SelectingOneRowShowsItsThumbnail100PixelsWide() => Run(ui =>
         {
             main form = ui.OpenMain();
             Drop(form, ui.Photo("a.jpg", 800, 600), ui.Photo("b.jpg", 800, 600));
@@ -83,7 +83,7 @@ namespace RotatingImages.Tests
         });
 
         [Fact]
-        public void J7_ClearRemovesTheSelectedRowsOrAllAfterAQuestion() => Run(ui =>
+        public void ClearRemovesTheSelectedRowsOrAllAfterAQuestion() => Run(ui =>
         {
             main form = ui.OpenMain();
             Drop(form, ui.Photo("a.jpg", 640, 480), ui.Photo("b.jpg", 640, 480), ui.Photo("c.jpg", 640, 480));
@@ -101,7 +101,7 @@ namespace RotatingImages.Tests
         });
 
         [Fact]
-        public void J12_ProcessTilesEachImageWritesSettingsAndCopiesThePage() => Run(ui =>
+        public void ProcessTilesEachImageWritesSettingsAndCopiesThePage() => Run(ui =>
         {
             main form = ui.OpenMain();
             Get<RadTextBox>(form, "txtProject").Text = "Shoe";
@@ -134,7 +134,7 @@ namespace RotatingImages.Tests
         });
 
         [Fact]
-        public void J13_PreviewShowsThePageAndHandsPageAndFolderToTheDesktop() => Run(ui =>
+        public void PreviewShowsThePageAndHandsPageAndFolderToTheDesktop() => Run(ui =>
         {
             // The desktop's opener, which Mono looks for on PATH: it writes down what it is given.
             string bin = Directory.CreateDirectory(Path.Combine(ui.Folder, "bin")).FullName, opened = Path.Combine(ui.Folder, "opened.txt");

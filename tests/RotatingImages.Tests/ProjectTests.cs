@@ -32,7 +32,7 @@ namespace RotatingImages.Tests
         }
 
         [Fact]
-        public void J3_NewProjectAsksThenClearsTheFormAndReloadsTheDefaults() => Run(ui =>
+        public void NewProjectAsksThenClearsTheFormAndReloadsTheDefaults() => Run(ui =>
         {
             General.setRegistryValue("HighestResolution", "3000");
             General.setRegistryValue("ViewPort", "500");
@@ -51,7 +51,7 @@ namespace RotatingImages.Tests
         });
 
         [Fact]
-        public void J8_ProjectSettingsAreSavedWithTheProject() => Run(ui =>
+        public void ProjectSettingsAreSavedWithTheProject() => Run(ui =>
         {
             main form = ui.OpenMain();
             Get<RadTextBox>(form, "txtProject").Text = "Vase";
@@ -76,7 +76,7 @@ namespace RotatingImages.Tests
         });
 
         [Fact]
-        public void J9_SaveWritesTheProjectListsItAsRecentAndMovesItWhenRenamed() => Run(ui =>
+        public void SaveWritesTheProjectListsItAsRecentAndMovesItWhenRenamed() => Run(ui =>
         {
             main form = Project(ui, "Cup", "a.jpg");
             ui.Answer(true, true);
@@ -98,7 +98,7 @@ namespace RotatingImages.Tests
         });
 
         [Fact]
-        public void J10_SaveAsSavesUnderTheChosenFileNameAsProjectName() => Run(ui =>
+        public void SaveAsSavesUnderTheChosenFileNameAsProjectName() => Run(ui =>
         {
             main form = Project(ui, "Cup", "a.jpg");
             ui.Answer(true, true);
@@ -115,7 +115,7 @@ namespace RotatingImages.Tests
         });
 
         [Fact]
-        public void J11_OpenBringsBackTheSettingsAndTheImages() => Run(ui =>
+        public void OpenBringsBackTheSettingsAndTheImages() => Run(ui =>
         {
             main form = ui.OpenMain();
             Get<RadTextBox>(form, "txtProject").Text = "Cup";

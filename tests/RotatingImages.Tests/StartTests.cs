@@ -17,7 +17,7 @@ namespace RotatingImages.Tests
     public class StartTests
     {
         [Fact]
-        public void J1_ProgramMainShowsTheSplashThenTheReadyMainWindow() => Ui.Run(ui =>
+        public void ProgramMainShowsTheSplashThenTheReadyMainWindow() => Ui.Run(ui =>
         {
             ResetSplash();
             Thread program = new Thread(() => typeof(main).Assembly.GetType("RotatingImages.Program")
@@ -43,7 +43,7 @@ namespace RotatingImages.Tests
         });
 
         [Fact]
-        public void J2_OptionsShowTheSettingsAndSaveThemAfterAskingOrSayWhyNot() => Ui.Run(ui =>
+        public void OptionsShowTheSettingsAndSaveThemAfterAskingOrSayWhyNot() => Ui.Run(ui =>
         {
             General.setRegistryValue("BaseWidth", "120");
             General.setRegistryValue("DefaultBackground", "#12AB34");
@@ -79,7 +79,7 @@ namespace RotatingImages.Tests
         });
 
         [Fact]
-        public void J14_CutCopyAndPasteWorkOnTheLastFocusedTextBox() => Ui.Run(ui =>
+        public void CutCopyAndPasteWorkOnTheLastFocusedTextBox() => Ui.Run(ui =>
         {
             main form = ui.OpenMain();
             RadTextBox text = Get<RadTextBox>(form, "txtProject");
@@ -105,7 +105,7 @@ namespace RotatingImages.Tests
         });
 
         [Fact]
-        public void J15_AboutTabShowsProductVersionCopyrightAndDescriptionWithoutRegister() => Ui.Run(ui =>
+        public void AboutTabShowsProductVersionCopyrightAndDescriptionWithoutRegister() => Ui.Run(ui =>
         {
             main form = ui.OpenMain();
             TabItem about = Get<RadRibbonBar>(form, "radRibbonBar").CommandTabs[3].Tab;
@@ -119,7 +119,7 @@ namespace RotatingImages.Tests
         });
 
         [Fact]
-        public void J16_RegistrationRefusesAKeyTheLicenceLibraryRejects() => Ui.Run(ui =>
+        public void RegistrationRefusesAKeyTheLicenceLibraryRejects() => Ui.Run(ui =>
         {
             Registration registration = new Registration { Mode = Registration.RegMode.ManualRegister };
             registration.Show();
@@ -136,7 +136,7 @@ namespace RotatingImages.Tests
         });
 
         [Fact]
-        public void J17_CloseAndExitAskFirst() => Ui.Run(ui =>
+        public void CloseAndExitAskFirst() => Ui.Run(ui =>
         {
             main form = ui.OpenMain();
             ui.Answer(false, true);
@@ -153,7 +153,7 @@ namespace RotatingImages.Tests
         }
 
         [Fact]
-        public void J18_TextsComeFromTheLanguageFile() => Ui.Run(ui =>
+        public void TextsComeFromTheLanguageFile() => Ui.Run(ui =>
         {
             main form = ui.OpenMain();
             RadRibbonBar ribbon = Get<RadRibbonBar>(form, "radRibbonBar");
