@@ -206,26 +206,26 @@ namespace RotatingImages
             // are then shown together in one box.
             if (ShowMessageBox(Config.Translation("update_registry", ""), frmMessageBox.MessageBoxType.YesNo))
             {
-                string _msg2 = "";
+                string _registryErrors = "";
                 // The "#" prefix matches what HexStringToColor reads back in LoadValues.
                 string backcolor = "#" + General.ColorToHexString(picColor.BackColor);
                 if (picColor.BackColor == System.Drawing.Color.Transparent)
                 {
                     backcolor = "";
                 }
-                _msg2 += General.setRegistryValue("OutputDirectory", txtOutputPath.Text);
-                _msg2 += General.setRegistryValue("WorkingDirectory", txtWorkingDirectory.Text);
-                _msg2 += General.setRegistryValue("HighestResolution", spnResolution.Value.ToString());
-                _msg2 += General.setRegistryValue("ViewPort", spnViewPort.Value.ToString());
-                _msg2 += General.setRegistryValue("BaseWidth", spnBaseWidth.Value.ToString());
-                _msg2 += General.setRegistryValue("ZoomLevel", spnZoomLevel.Value.ToString());
+                _registryErrors += General.setRegistryValue("OutputDirectory", txtOutputPath.Text);
+                _registryErrors += General.setRegistryValue("WorkingDirectory", txtWorkingDirectory.Text);
+                _registryErrors += General.setRegistryValue("HighestResolution", spnResolution.Value.ToString());
+                _registryErrors += General.setRegistryValue("ViewPort", spnViewPort.Value.ToString());
+                _registryErrors += General.setRegistryValue("BaseWidth", spnBaseWidth.Value.ToString());
+                _registryErrors += General.setRegistryValue("ZoomLevel", spnZoomLevel.Value.ToString());
                 // Saving from this dialog always turns the zoom-level prompt off.
-                _msg2 += General.setRegistryValue("ShowZoomLevelPrompt", "false");
-                _msg2 += General.setRegistryValue("DefaultBackground", backcolor);
-                _msg2 += General.setRegistryValue("DefaultImageOrientation", (radRadioCW.ToggleState == ToggleState.On) ? "CW" : "CCW");
-                if (_msg2 != "")
+                _registryErrors += General.setRegistryValue("ShowZoomLevelPrompt", "false");
+                _registryErrors += General.setRegistryValue("DefaultBackground", backcolor);
+                _registryErrors += General.setRegistryValue("DefaultImageOrientation", (radRadioCW.ToggleState == ToggleState.On) ? "CW" : "CCW");
+                if (_registryErrors != "")
                 {
-                    ShowMessageBox(_msg2, frmMessageBox.MessageBoxType.OK);
+                    ShowMessageBox(_registryErrors, frmMessageBox.MessageBoxType.OK);
                 }
             }
             // This runs whether the user answered Yes or No. The controls are reloaded from the
@@ -265,13 +265,13 @@ namespace RotatingImages
         {
             if (sender.GetType().Name == "RadTextBox")
             {
-                Telerik.WinControls.UI.RadTextBox o = (Telerik.WinControls.UI.RadTextBox)sender;
-                o.SelectAll();
+                Telerik.WinControls.UI.RadTextBox radTextBox = (Telerik.WinControls.UI.RadTextBox)sender;
+                radTextBox.SelectAll();
             }
             else if (sender.GetType().Name == "TextBox")
             {
-                System.Windows.Forms.TextBox o = (System.Windows.Forms.TextBox)sender;
-                o.SelectAll();
+                System.Windows.Forms.TextBox textBox = (System.Windows.Forms.TextBox)sender;
+                textBox.SelectAll();
             }
         }
 
